@@ -27,7 +27,24 @@ public class ShopScreen : MonoBehaviour {
 	}
 	void MouseUp(Vector3 position)
 	{
-		
+		Ray ray = uiCamera.ScreenPointToRay(position);
+		if (Physics.Raycast(ray,out hit,500))
+		{
+			switch (hit.collider.name)
+			{
+			case "FreeCoinsButton":
+				freeCoinsScreen.SetActive(true);
+				break;
+			
+			case "Back":
+				if(isThisForSnowLevel)
+					levelSelectionScreen.SetActive(true);
+				else
+					carSelection.SetActive(true);
+				this.gameObject.SetActive(false);
+				break;
+			}
+		}
 	}
 	
 	private void MouseDown(Vector3 position)

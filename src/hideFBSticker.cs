@@ -6,6 +6,8 @@ public class HideFBSticker : MonoBehaviour {
 	
 	void OnEnable()
 	{
+		if(PlayerPrefs.GetInt("FBPressed", 0) == 1)
+			goToHide.SetActive(false);
 	}
 	// Use this for initialization
 	void Start () {

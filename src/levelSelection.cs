@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class levelSelection : MonoBehaviour {
+	
+	public static string levelName;
+}
