@@ -51,8 +51,8 @@ namespace GoogleMobileAds.Common
 	/// </summary>
 	internal interface IGoogleMobileAdsBannerClient
 	{
-		void CreateBannerView(string adUnitId, global::GoogleMobileAds.Api.AdSize adSize, global::GoogleMobileAds.Api.AdPosition position);
-		void LoadAd(global::GoogleMobileAds.Api.AdRequest request);
+		void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+		void LoadAd(AdRequest request);
 		void ShowBannerView();
 		void HideBannerView();
 		void DestroyBannerView();
@@ -64,7 +64,7 @@ namespace GoogleMobileAds.Common
 	internal interface IGoogleMobileAdsInterstitialClient
 	{
 		void CreateInterstitialAd(string adUnitId);
-		void LoadAd(global::GoogleMobileAds.Api.AdRequest request);
+		void LoadAd(AdRequest request);
 		bool IsLoaded();
 		void ShowInterstitial();
 		void DestroyInterstitial();
